@@ -37,10 +37,10 @@ namespace SXPluginSDK.Android
                     }
                     else
                     {
-                        // Any value that is not a string goes through its C# text form into the
-                        // Double(String) constructor. A value whose text is not numeric, such as a
+                        // Any value that is not a string goes through its invariant C# text form into
+                        // the Double(String) constructor. A value whose text is not numeric, such as a
                         // bool, throws on the Java side.
-                        tmpArr[1] = new AndroidJavaObject("java.lang.Double",$"{kp.Value}");
+                        tmpArr[1] = new AndroidJavaObject("java.lang.Double",FormattableString.Invariant($"{kp.Value}"));
                     }
                     AndroidJNI.CallObjectMethod(hashMap.GetRawObject(), putId,
                         AndroidJNIHelper.CreateJNIArgArray(tmpArr));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using SXPluginSDK.Android;
 using Xunit;
@@ -139,12 +140,15 @@ namespace SXPluginSDK.Tests
         {
             m_System.InitAnalysis("analysis");
             SXAnalysisPlugin analysis = m_System.SXAnalysisPlugin;
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             string output = Output(() =>
             {
                 analysis.CustomEvent("end", new Dictionary<string, object> { { "name", "forest" }, { "score", 1.5 } });
                 analysis.CustomEvent("empty", new Dictionary<string, object>());
                 analysis.CustomEvent("none", null);
             });
+            CultureInfo.CurrentCulture = culture;
             Assert.Contains("end {name=forest, score=1.5}", output);
             Assert.Contains("empty null", output);
             Assert.Contains("none null", output);
