@@ -13,11 +13,11 @@ namespace SXPluginSDK.Android
          /// <summary>
          /// The field is static, so a second instance replaces the wrapper for every instance.
          /// </summary>
-         private static AndroidJavaObject m_SXADSWarpper;
+         private static AndroidJavaObject m_SXADSWrapper;
 
-        public SXADSPluginAndroid(AndroidJavaObject SXADSWarpper)
+        public SXADSPluginAndroid(AndroidJavaObject SXADSWrapper)
         {
-            m_SXADSWarpper = SXADSWarpper;
+            m_SXADSWrapper = SXADSWrapper;
         }
          
         /// <summary>
@@ -27,8 +27,8 @@ namespace SXPluginSDK.Android
         public override void Create(string name)
         {
             // When InitAds returned null, each call is silently skipped instead of throwing.
-            if(m_SXADSWarpper != null)   
-                m_SXADSWarpper.Call("Create",name);
+            if(m_SXADSWrapper != null)   
+                m_SXADSWrapper.Call("Create",name);
         }
 
         /// <summary>
@@ -41,8 +41,8 @@ namespace SXPluginSDK.Android
         /// <param name="height"></param>
         public override void CreateCustom(string name, int x, int y, int width, int height)
         {
-            if(m_SXADSWarpper != null)
-                m_SXADSWarpper.Call("CreateCustom",name,x,y,width,height);
+            if(m_SXADSWrapper != null)
+                m_SXADSWrapper.Call("CreateCustom",name,x,y,width,height);
         }
         /// <summary>
         /// 检测广告是否准备好了
@@ -51,9 +51,9 @@ namespace SXPluginSDK.Android
         public override bool AdsIsReady(string name)
         {
             // With no Java wrapper, the ad is reported as not ready.
-            if (m_SXADSWarpper == null)
+            if (m_SXADSWrapper == null)
                 return false;
-            return m_SXADSWarpper.Call<bool>("AdsIsReady",name);
+            return m_SXADSWrapper.Call<bool>("AdsIsReady",name);
         }
         /// <summary>
         /// 隐藏广告
@@ -61,8 +61,8 @@ namespace SXPluginSDK.Android
         /// <param name="name"></param>
         public override void HideAds(string name)
         {
-            if(m_SXADSWarpper != null)
-                m_SXADSWarpper.Call("HideAds",name);
+            if(m_SXADSWrapper != null)
+                m_SXADSWrapper.Call("HideAds",name);
         }
         /// <summary>
         /// 加载广告
@@ -70,8 +70,8 @@ namespace SXPluginSDK.Android
         /// <param name="name"></param>
         public override void LoadAds(string name)
         {
-            if(m_SXADSWarpper != null)  
-                m_SXADSWarpper.Call("LoadAds",name);
+            if(m_SXADSWrapper != null)  
+                m_SXADSWrapper.Call("LoadAds",name);
         }
         /// <summary>
         /// 显示广告
@@ -79,8 +79,8 @@ namespace SXPluginSDK.Android
         /// <param name="name"></param>
         public override void ShowAds(string name)
         {
-                if(m_SXADSWarpper != null)
-                    m_SXADSWarpper.Call("ShowAds",name);
+                if(m_SXADSWrapper != null)
+                    m_SXADSWrapper.Call("ShowAds",name);
         }
         /// <summary>
         /// 强制更新位置
@@ -90,8 +90,8 @@ namespace SXPluginSDK.Android
         /// <param name="y"></param>
         public override void ForceUpdatePosition(string name, int x, int y)
         {
-                if(m_SXADSWarpper != null)
-                    m_SXADSWarpper.Call("ForceUpdatePosition",name,x,y);
+                if(m_SXADSWrapper != null)
+                    m_SXADSWrapper.Call("ForceUpdatePosition",name,x,y);
         }
         /// <summary>
         /// 销毁广告
@@ -101,8 +101,8 @@ namespace SXPluginSDK.Android
         {
             // The method name is spelled this way on the Java side as well, so it must not be
             // corrected here alone.
-            if(m_SXADSWarpper != null)
-                m_SXADSWarpper.Call("Destory",name);
+            if(m_SXADSWrapper != null)
+                m_SXADSWrapper.Call("Destory",name);
         }
         /// <summary>
         /// 检查广告权限 是否开启
@@ -112,9 +112,9 @@ namespace SXPluginSDK.Android
         public override bool IsPermission(string name)
         {
             // With no wrapper, permission is reported as off.
-            if (m_SXADSWarpper == null)
+            if (m_SXADSWrapper == null)
                 return false;
-            return m_SXADSWarpper.Call<bool>("IsPermission",name);
+            return m_SXADSWrapper.Call<bool>("IsPermission",name);
         }
     }
 }
