@@ -25,20 +25,17 @@ namespace SXPluginSDK.Android
             m_SXADSListener = new SXADSListener();
             // The order of arguments must match the static Java InitAds signature: config, scale,
             // listener.
-            var tmp = m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitAds",adsCfg,scaleFactor,m_SXADSListener);
-            m_SXADSPlugin = new SXADSPluginAndroid(tmp);
+            m_SXADSPlugin = new SXADSPluginAndroid(m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitAds",adsCfg,scaleFactor,m_SXADSListener));
         }
 
         public override void InitAnalysis(string analysisCfg)
         {
-            AndroidJavaObject tmp = m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitAnalysis",analysisCfg);
-            m_SXAnalysisPlugin = new SXAnalysisPluginAndroid(tmp);
+            m_SXAnalysisPlugin = new SXAnalysisPluginAndroid(m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitAnalysis",analysisCfg));
         }
 
         public override void InitOtherSDK(string otherSDKCfg)
         {
-            AndroidJavaObject tmp = m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitOtherSDK",otherSDKCfg);
-            m_SXOtherSDKPlugin = new SXOtherSDKPluginAndroid(tmp);
+            m_SXOtherSDKPlugin = new SXOtherSDKPluginAndroid(m_SXPluginSDKJavaClass.CallStatic<AndroidJavaObject>("InitOtherSDK",otherSDKCfg));
         }
 
         public override void ExiteGame()
