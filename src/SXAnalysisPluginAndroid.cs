@@ -27,23 +27,23 @@ namespace SXPluginSDK.Android
                 // put is called through raw JNI, because AndroidJavaObject.Call cannot pass its
                 // generic Object arguments.
                 IntPtr putId = AndroidJNIHelper.GetMethodID(hashMap.GetRawClass(),"put", "(Ljava/lang/Object;Ljava/lang/Object;)Ljava/lang/Object;");
-                object[] tmpArr = new object[2];
+                object[] putArgs = new object[2];
                 foreach (KeyValuePair<string,object> kp in parameters)
                 {
-                    tmpArr[0] = new AndroidJavaObject("java.lang.String",kp.Key);
+                    putArgs[0] = new AndroidJavaObject("java.lang.String",kp.Key);
                     if (kp.Value is string)
                     {
-                        tmpArr[1] = new AndroidJavaObject("java.lang.String",kp.Value);
+                        putArgs[1] = new AndroidJavaObject("java.lang.String",kp.Value);
                     }
                     else
                     {
                         // Any value that is not a string goes through its invariant C# text form into
                         // the Double(String) constructor. A value whose text is not numeric, such as a
                         // bool, throws on the Java side.
-                        tmpArr[1] = new AndroidJavaObject("java.lang.Double",FormattableString.Invariant($"{kp.Value}"));
+                        putArgs[1] = new AndroidJavaObject("java.lang.Double",FormattableString.Invariant($"{kp.Value}"));
                     }
                     AndroidJNI.CallObjectMethod(hashMap.GetRawObject(), putId,
-                        AndroidJNIHelper.CreateJNIArgArray(tmpArr));
+                        AndroidJNIHelper.CreateJNIArgArray(putArgs));
                 }
                 m_SXAnalysisWrapper.Call("CustomEvent",eventID,hashMap);
             }
